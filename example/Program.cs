@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Reflection;
 using Autofac;
 using Common;
-using Common._evbevelControl;
+using Common.Controls;
 using Inspector.UI;
 using UICommon.Utilities;
 using Control = PaginationControl.PaginationControl;

@@ -2,11 +2,11 @@
 // with the designer's loading, save/load and skin application.
 using System.Reflection;
 using Autofac;
-using Common._evbevelControl;
+using Common.Controls;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Tomato.Modularity;
-using UICommon._evbevelControl;
+using UICommon.Controls;
 using UICommon.Fonts;
 using UICommon.Serialize;
 using UnityEngine;
@@ -62,7 +62,7 @@ namespace Common
     }
 }
 
-namespace Common._evbevelControl
+namespace Common.Controls
 {
     public interface IControl { }
 
@@ -162,7 +162,7 @@ namespace UICommon.Serialize
     }
 }
 
-namespace UICommon._evbevelControl
+namespace UICommon.Controls
 {
     public abstract class SkinSuiteBase
     {

@@ -1,9 +1,9 @@
 using Autofac;
 using Common;
-using Common._evbevelControl;
+using Common.Controls;
 using OwnBuilt.UI;
 using PaginationControl;
-using UICommon._evbevelControl;
+using UICommon.Controls;
 using UICommon.Serialize;
 using UICommon.Utilities;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using System;
 using Common;
-using Common._evbevelControl;
+using Common.Controls;
 using Newtonsoft.Json;
 using UICommon.Utilities;
 using UnityEngine;
@@ -26,7 +26,7 @@ namespace PaginationControl
     }
 
     [DefaultValueClass]
-    public class PaginationControl : Common._evbevelControl.Control, IPaginationControl
+    public class PaginationControl : Common.Controls.Control, IPaginationControl
     {
         [HideInInspector]
         public ButtonControl.ButtonControl BtnPre;

@@ -2,28 +2,28 @@ using System;
 using UnityEngine;
 using Autofac;
 using OwnBuilt.UI;
-using Common._evbevelControl;
+using Common.Controls;
 using Tomato.Exceptions;
-using UICommon._evbevelControl;
+using UICommon.Controls;
 using UICommon.Fonts;
 using UICommon.Utilities;
 
 namespace PaginationControl
 {
-    [RegisterAttribute(typeof(Common._evbevelControl.IControlFactory), "PaginationControl")]
-    class PaginationControlFactory : Common._evbevelControl.IControlFactory
+    [RegisterAttribute(typeof(Common.Controls.IControlFactory), "PaginationControl")]
+    class PaginationControlFactory : Common.Controls.IControlFactory
     {
         IControlFactory _btnFactory;
         IControlFactory _txtFactory;
 
-        public Common._evbevelControl.IControl Create()
+        public Common.Controls.IControl Create()
         {
             PaginationCreator _creator = new PaginationCreator();
             GameObject ctrlTemplate = _creator.Create();
             return Mount(ctrlTemplate);
         }
 
-        public Common._evbevelControl.IControl Mount(GameObject controlTemplate)
+        public Common.Controls.IControl Mount(GameObject controlTemplate)
         {
             if (controlTemplate == null) throw new ArgumentNullException("controlTemplate");
             InitFactory();

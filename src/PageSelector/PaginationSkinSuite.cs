@@ -1,8 +1,8 @@
 using Autofac;
 using ButtonControl;
-using Common._evbevelControl;
+using Common.Controls;
 using OwnBuilt.UI;
-using UICommon._evbevelControl;
+using UICommon.Controls;
 using UnityEngine;
 
 namespace PaginationControl
