@@ -18,8 +18,7 @@ namespace PaginationControl
 
         public Common.Controls.IControl Create()
         {
-            PaginationCreator _creator = new PaginationCreator();
-            GameObject ctrlTemplate = _creator.Create();
+            GameObject ctrlTemplate = new PaginationCreator().Create();
             return Mount(ctrlTemplate);
         }
 
